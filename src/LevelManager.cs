@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sets up the mission picked by "CLevel" and the bike picked by "Bike", then shows Parking once
+/// Sets up the mission picked by "CLevel" and the vehicle picked by "Craft", then shows Parking once
 /// the mission goal is reached.
 /// </summary>
 public class LevelManager : MonoBehaviour
@@ -30,7 +30,7 @@ public class LevelManager : MonoBehaviour
     {
         if (isStartFromStart)
         {
-            // Wipes every PlayerPrefs key, so "CLevel" and "Bike" below both read as 0.
+            // Wipes every PlayerPrefs key, so "CLevel" and "Craft" below both read as 0.
             PlayerPrefs.DeleteAll();
         }
         // "CLevel" must be a valid LevelsData index; a missing key reads 0.
@@ -57,8 +57,8 @@ public class LevelManager : MonoBehaviour
             isCollect = true;
             TotalCollect = LevelsData[PlayerPrefs.GetInt("CLevel")].CheckPointCount;
         }
-        // "Bike" must index Players; a missing key selects the first bike.
-        Players[PlayerPrefs.GetInt("Bike")].SetActive(true);
+        // "Craft" must index Players; a missing key selects the first vehicle.
+        Players[PlayerPrefs.GetInt("Craft")].SetActive(true);
         HintManager.instence.AddTextData();
     }
 

@@ -147,6 +147,7 @@ public class RCCCarChange : MonoBehaviour
         }
         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-TruckPrice[activeObjectIdx]);
         PlayerPrefs.SetInt(activeObjectIdx.ToString(), 1);
+        PlayerPrefs.SetInt("Craft", activeObjectIdx);
         Select.SetActive(false);
         Selected.SetActive(true);
         Buy.SetActive(false);
