@@ -11,7 +11,10 @@ public class LO_PressAnyKey : MonoBehaviour
 	
 	void Start () 
 	{
-		animatorComponent.GetComponent<Animator>();
+		if (animatorComponent == null)
+		{
+			animatorComponent = GetComponent<Animator>();
+		}
 	}
 
 	

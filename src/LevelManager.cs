@@ -75,7 +75,8 @@ public class LevelManager : MonoBehaviour
         }
         if (isCollect)
         {
-            if (TempCount == TotalCollect)
+            // Shows Parking and advances the hint once, on the frame the goal is reached.
+            if (TempCount == TotalCollect && !LevelsData[PlayerPrefs.GetInt("CLevel")].Parking.activeSelf)
             {
                 LevelsData[PlayerPrefs.GetInt("CLevel")].Parking.SetActive(true);
                 HintManager.instence.AddTextData();

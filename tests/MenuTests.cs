@@ -53,8 +53,9 @@ public class MenuTests
     public void PressAnyKeyWaitsForAKey()
     {
         LO_PressAnyKey key = Program.Part<LO_PressAnyKey>();
-        key.animatorComponent = key.gameObject.AddComponent<Animator>();
+        key.gameObject.AddComponent<Animator>();
         key.scriptObject = new GameObject("Waiting Screen");
+        Program.Send("Start", key);
         Input.anyKeyDown = false;
         Assert.Equal("", Make.Output(() => Program.Send("Update", key)));
         Assert.NotNull(GameObject.Find("Waiting Screen"));

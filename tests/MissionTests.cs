@@ -126,7 +126,7 @@ public class MissionTests
             Program.Send("Update", manager);
         }
         Assert.True(manager.LevelsData[2].Parking.activeSelf);
-        Assert.Equal("Drive into the parking", HintManager.instence.HintText.text);
+        Assert.Equal("Beat the mission", HintManager.instence.HintText.text);
     }
 
     [Fact]
