@@ -35,7 +35,6 @@ public class MainMenu : MonoBehaviour
     {
         // The cast truncates toward zero, so the slider's whole-number steps must match indices in
         // the project's quality level list.
-        int LevelIndex = (int)QualitySlider.value;
-        QualitySettings.SetQualityLevel(LevelIndex, true);
+        QualitySettings.SetQualityLevel((int)QualitySlider.value, true);
     }
 }
